@@ -113,8 +113,9 @@ namespace Emgu.CV
                 default: throw new NotSupportedException("No image format for " + fileName);
             }
             using (Bitmap bmp = ToBitmap())
+            using (Bitmap rgb = bmp.Clone(new Rectangle(0, 0, width, height), PixelFormat.Format24bppRgb))
             {
-                bmp.Save(fileName, format);
+                rgb.Save(fileName, format);
             }
         }
 
@@ -202,13 +203,24 @@ namespace Emgu.CV
             }
         }
 
+        /// <summary>
+        /// A 32-bit opaque copy (libgdiplus draws 24-bit bitmaps badly in a window).
+        /// </summary>
         public Bitmap ToBitmap()
         {
-            Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb);
-            BitmapData data = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+            Bitmap bmp = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+            BitmapData data = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            byte[] row = new byte[width * 4];
             for (int y = 0; y < height; y++)
             {
-                Marshal.Copy(Bytes, y * width * 3, data.Scan0 + y * data.Stride, width * 3);
+                for (int x = 0, i = y * width * 3; x < width; x++, i += 3)
+                {
+                    row[x * 4] = Bytes[i];
+                    row[x * 4 + 1] = Bytes[i + 1];
+                    row[x * 4 + 2] = Bytes[i + 2];
+                    row[x * 4 + 3] = 255;
+                }
+                Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, row.Length);
             }
             bmp.UnlockBits(data);
             return bmp;
@@ -224,9 +236,11 @@ namespace Emgu.CV
             for (int y = 0; y < height; y++)
             {
                 Marshal.Copy(data.Scan0 + y * data.Stride, row, 0, row.Length);
-                for (int x = 0; x < width; x++)
+                for (int x = 0, i = y * width * 3; x < width; x++, i += 3)
                 {
-                    Buffer.BlockCopy(row, x * 4, Bytes, (y * width + x) * 3, 3);
+                    Bytes[i] = row[x * 4];
+                    Bytes[i + 1] = row[x * 4 + 1];
+                    Bytes[i + 2] = row[x * 4 + 2];
                 }
             }
             bmp.UnlockBits(data);

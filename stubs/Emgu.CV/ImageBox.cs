@@ -87,14 +87,11 @@ namespace Emgu.CV.UI
         {
             base.OnPaint(pe);
             if (bitmap == null) return;
-            float x = hScrollBar.Value;
-            float y = vScrollBar.Value;
-            float w = Math.Min((float)(ClientSize.Width / zoomScale), bitmap.Width - x);
-            float h = Math.Min((float)(ClientSize.Height / zoomScale), bitmap.Height - y);
             pe.Graphics.InterpolationMode = InterpolationMode.NearestNeighbor;
             pe.Graphics.PixelOffsetMode = PixelOffsetMode.Half;
-            pe.Graphics.DrawImage(bitmap, new RectangleF(0, 0, (float)(w * zoomScale), (float)(h * zoomScale)),
-                new RectangleF(x, y, w, h), GraphicsUnit.Pixel);
+            pe.Graphics.ScaleTransform((float)zoomScale, (float)zoomScale);
+            pe.Graphics.TranslateTransform(-hScrollBar.Value, -vScrollBar.Value);
+            pe.Graphics.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
         }
 
         protected override void OnMouseEnter(EventArgs e)
