@@ -369,7 +369,7 @@ namespace PerspectiveImageCorrection
                 MousePosSrc.Text = "MousePosition: " + SrcLocation.ToString();
 
                 // if we have 4 points calculate "aspect" of source image
-                if (SrcCrossPointList[0].X > 0 && SrcCrossPointList[1].X > 0 && SrcCrossPointList[2].X > 0 && SrcCrossPointList[3].X > 0)
+                if (SrcCrossPointList[0].X >= 0 && SrcCrossPointList[1].X >= 0 && SrcCrossPointList[2].X >= 0 && SrcCrossPointList[3].X >= 0)
                 {
                     // Corners are taken in click order: first top-left, second top-right, third
                     // bottom-right, fourth bottom-left. This clockwise order matches the outline
@@ -799,7 +799,7 @@ namespace PerspectiveImageCorrection
                 MousePosDst.Text = "MousePosition: " + DstLocation.ToString();
 
                 // if we have 2 points calculate "aspect" of source image
-                if ((DstCrossPointList[0].X > 0) && (DstCrossPointList[1].X > 0))
+                if ((DstCrossPointList[0].X >= 0) && (DstCrossPointList[1].X >= 0))
                 {
                     // The rectangle runs from the first point to the second, inclusive. From
                     // (10,10) to (19,29) it is 10 x 20.

@@ -266,5 +266,22 @@ namespace PerspectiveImageCorrection.Tests
                 Assert.Equal("Image Width: 30 Image Height: 40", d.Text("SizeDst"));
             }
         }
+
+        [Fact]
+        public void CornersOnTheLeftEdgeCount()
+        {
+            using (FormDriver d = new FormDriver())
+            {
+                LoadQuad(d);
+                d.Click(d.Left, 0, 40);
+                d.Click(d.Left, 330, 40);
+                d.Click(d.Left, 330, 250);
+                d.Click(d.Left, 0, 250);
+                Assert.NotNull(d.Right.Image);
+                d.Click(d.Right, 0, 10);
+                d.Click(d.Right, 9, 19);
+                Assert.EndsWith("Selected Rect Width: 10 Selected Rect Height: 10", d.Text("SizeDst"));
+            }
+        }
     }
 }
