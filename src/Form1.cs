@@ -155,6 +155,12 @@ namespace PerspectiveImageCorrection
         {
             try
             {
+                if (src_img == null)
+                {
+                    MessageBox.Show(this, "No Source Image!", this.Text);
+                    return;
+                };
+
                 // calculate seleced source quadrangle points
                 ConvexQuad quadSrcWork = new ConvexQuad(new PointF(), new PointF(), new PointF(), new PointF());
                 quadSrcWork.TopLeft = quadSrc.TopLeft;
@@ -251,12 +257,6 @@ namespace PerspectiveImageCorrection
                 CalcMapMatrix(quadSrcWork, quadDstWork, out PerspectMapMat);
 
                 // calculate corrected destination image
-
-                if (src_img == null)
-                {
-                    MessageBox.Show(this, "No Source Image!", this.Text);
-                    return;
-                };
 
                 // Same size and pixel type as the source.
                 dst_img = src_img.Clone();

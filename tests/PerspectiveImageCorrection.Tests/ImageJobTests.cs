@@ -119,6 +119,7 @@ namespace PerspectiveImageCorrection.Tests
             using (FormDriver d = new FormDriver())
             {
                 d.Get<ToolStripMenuItem>("ProcessSelectedToolStripMenuItem").PerformClick();
+                Assert.Equal("No Source Image!", FormDriver.Message(() => d.Get<Button>("BtnProcess").PerformClick()));
                 LoadQuad(d);
                 ClickCorners(d);
                 IImage dst = d.Right.Image;
