@@ -801,12 +801,12 @@ namespace PerspectiveImageCorrection
                 // if we have 2 points calculate "aspect" of source image
                 if ((DstCrossPointList[0].X >= 0) && (DstCrossPointList[1].X >= 0))
                 {
-                    // The rectangle runs from the first point to the second, inclusive. From
-                    // (10,10) to (19,29) it is 10 x 20.
-                    DstRect.X = DstCrossPointList[0].X;
-                    DstRect.Y = DstCrossPointList[0].Y;
-                    DstRect.Width = DstCrossPointList[1].X - DstCrossPointList[0].X + 1;
-                    DstRect.Height = DstCrossPointList[1].Y - DstCrossPointList[0].Y + 1;
+                    // The rectangle spans both points, inclusive, in whichever order they were
+                    // clicked. From (10,10) to (19,29), or back, it is 10 x 20.
+                    DstRect.X = Math.Min(DstCrossPointList[0].X, DstCrossPointList[1].X);
+                    DstRect.Y = Math.Min(DstCrossPointList[0].Y, DstCrossPointList[1].Y);
+                    DstRect.Width = Math.Abs(DstCrossPointList[1].X - DstCrossPointList[0].X) + 1;
+                    DstRect.Height = Math.Abs(DstCrossPointList[1].Y - DstCrossPointList[0].Y) + 1;
                     AllDstCrosses = true;
                     SizeDst.Text = "Image Width: " + dst_img.Width.ToString() + " Image Height: " + dst_img.Height.ToString()
                         + "//  Selected Rect Width: " + DstRect.Width.ToString() + " Selected Rect Height: " + DstRect.Height.ToString();

@@ -194,11 +194,19 @@ namespace PerspectiveImageCorrection.Tests
                     Assert.Equal(Color.Blue.ToArgb(), saved.GetPixel(297, 247).ToArgb());
                 }
 
-                // a rectangle picked bottom-right first has no area to save
-                d.Click(d.Right, 80, 80);
-                d.Click(d.Right, 40, 40);
-                Assert.Equal("Error saving image!", FormDriver.FileDialog(() => d.Get<Button>("BtnSave").PerformClick(), Path.Combine(d.Dir, "bad.png")));
-                Assert.False(File.Exists(Path.Combine(d.Dir, "bad.png")));
+                // a rectangle picked bottom-right first crops the same pixels
+                d.Click(d.Right, 59, 49);
+                d.Click(d.Right, 50, 30);
+                string back = Path.Combine(d.Dir, "back.png");
+                FormDriver.FileDialog(() => d.Get<Button>("BtnSave").PerformClick(), back);
+                using (Bitmap saved = new Bitmap(back))
+                {
+                    Assert.Equal(new Size(10, 20), saved.Size);
+                    Assert.Equal(Color.Magenta.ToArgb(), saved.GetPixel(9, 10).ToArgb());
+                }
+
+                Assert.Equal("Error saving image!", FormDriver.FileDialog(() => d.Get<Button>("BtnSave").PerformClick(), Path.Combine(d.Dir, "bad.xyz")));
+                Assert.False(File.Exists(Path.Combine(d.Dir, "bad.xyz")));
             }
         }
 
