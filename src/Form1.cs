@@ -120,11 +120,12 @@ namespace PerspectiveImageCorrection
                 dst[3].X = quadDst.BottomRight.X;
                 dst[3].Y = quadDst.BottomRight.Y;
 
-                CvInvoke.cvCreateMat(3, 3, MAT_DEPTH.CV_32F);
+                IntPtr mat = CvInvoke.cvCreateMat(3, 3, MAT_DEPTH.CV_32F);
 
                 // Exactly four point pairs fix the 3x3 homography; the result is written into
                 // MapMatrix.
                 CvInvoke.cvGetPerspectiveTransform(src, dst, MapMatrix);
+                CvInvoke.cvReleaseMat(ref mat);
 
             }
             catch (Exception)

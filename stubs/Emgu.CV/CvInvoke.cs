@@ -25,6 +25,15 @@ namespace Emgu.CV
         }
 
         /// <summary>
+        /// Frees the matrix that cvCreateMat handed out and clears the handle.
+        /// </summary>
+        public static void cvReleaseMat(ref IntPtr mat)
+        {
+            ((UnmanagedObject)UnmanagedObject.FromPtr(mat)).Dispose();
+            mat = IntPtr.Zero;
+        }
+
+        /// <summary>
         /// Writes into mapMatrix the 3x3 perspective matrix, last entry 1, that maps each src[k] onto
         /// dst[k].
         /// </summary>
