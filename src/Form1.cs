@@ -139,7 +139,7 @@ namespace PerspectiveImageCorrection
             // AspectYX is 1.5 and SizeY shows 666.667 (three decimals).
             float w = Rect.TopRight.X - Rect.TopLeft.X;
             float h = Rect.BottomLeft.Y - Rect.TopLeft.Y;
-            float AspectYX = (float)w / (float)h;
+            float AspectYX = w / h;
             float SizeX = 1000;
             float SizeY = SizeX / AspectYX;
             edSizeX.Text = SizeX.ToString("F03");
@@ -196,8 +196,8 @@ namespace PerspectiveImageCorrection
                     // The rectangle spans from the source top-left corner to the source
                     // bottom-right corner, with values truncated to int. For TL (100,50) and BR
                     // (700,450) this gives a 600 x 400 axis-aligned target.
-                    int y = (int)(quadDstWork.BottomRight.Y - +quadDstWork.TopLeft.Y);
-                    int x = (int)(quadDstWork.BottomRight.X - +quadDstWork.TopLeft.X);
+                    int y = (int)(quadDstWork.BottomRight.Y - quadDstWork.TopLeft.Y);
+                    int x = (int)(quadDstWork.BottomRight.X - quadDstWork.TopLeft.X);
 
                     quadDstWork.TopRight.X = quadDstWork.TopLeft.X + x;
                     quadDstWork.TopRight.Y = quadDstWork.TopLeft.Y;
@@ -220,7 +220,7 @@ namespace PerspectiveImageCorrection
                     quadDstWork.TopLeft.X = quadSrcWork.TopLeft.X;
                     quadDstWork.TopLeft.Y = quadSrcWork.TopLeft.Y;
 
-                    width = (int)(quadDstWork.BottomRight.X - +quadDstWork.TopLeft.X);
+                    width = (int)(quadDstWork.BottomRight.X - quadDstWork.TopLeft.X);
                     // For a width of 600 with SizeX 1000 and SizeY 500, Aspect is 0.5 and the
                     // height becomes 300.
                     height = (int)(width * Aspect);
@@ -241,7 +241,7 @@ namespace PerspectiveImageCorrection
                     quadDstWork.TopLeft.X = quadSrcWork.TopLeft.X;
                     quadDstWork.TopLeft.Y = quadSrcWork.TopLeft.Y;
 
-                    height = (int)(quadDstWork.BottomRight.Y - +quadDstWork.TopLeft.Y);
+                    height = (int)(quadDstWork.BottomRight.Y - quadDstWork.TopLeft.Y);
                     // For a height of 400 with Aspect 0.5, the width becomes 800.
                     width = (int)(height / Aspect);
 
@@ -678,8 +678,8 @@ namespace PerspectiveImageCorrection
             try
             {
                 // Mouse Position
-                int x = (int)((float)e.Location.X / imgBox.ZoomScale);
-                int y = (int)((float)e.Location.Y / imgBox.ZoomScale);
+                int x = (int)(e.Location.X / imgBox.ZoomScale);
+                int y = (int)(e.Location.Y / imgBox.ZoomScale);
                 // Scroll Position
                 int sx = (imgBox.HorizontalScrollBar.Visible) ? imgBox.HorizontalScrollBar.Value : 0;
                 int sy = (imgBox.VerticalScrollBar.Visible) ? imgBox.VerticalScrollBar.Value : 0;
@@ -690,8 +690,8 @@ namespace PerspectiveImageCorrection
                 System.Drawing.Size size = imgBox.DisplayedImage.Size;
 
                 // check the image borders
-                MousePos.X = (int)(Math.Max(Math.Min(p.X, size.Width - 1), 0));
-                MousePos.Y = (int)(Math.Max(Math.Min(p.Y, size.Height - 1), 0));
+                MousePos.X = Math.Max(Math.Min(p.X, size.Width - 1), 0);
+                MousePos.Y = Math.Max(Math.Min(p.Y, size.Height - 1), 0);
 
             }
             catch (Exception ex)
