@@ -29,8 +29,7 @@ namespace PerspectiveImageCorrection
 
             double _b = P1.Y - _m * P1.X;
 
-            Gerade G = new Gerade(_m, _b);
-            return G;
+            return new Gerade(_m, _b);
         }
 
         public Gerade Parallele_Gerade_Durch_Punkt(Gerade G1, PointF P2)
@@ -38,21 +37,16 @@ namespace PerspectiveImageCorrection
             // Slope and intercept are computed in float, so precision is lower than the double
             // inputs.
             float _m = (float)G1.m;
-            float _b;
+            float _b = P2.Y - _m * P2.X;
 
-            float a = _m * P2.X;
-            _b = P2.Y - a;
-
-            Gerade G = new Gerade(_m, _b);
-            return G;
+            return new Gerade(_m, _b);
         }
 
         public Gerade Senkrechte_auf_Gerade_in_PunktX(Gerade G1, double X)
         {
             double _m, _b;
 
-            double x = X;
-            double y = G1.Get_Y(x);
+            double y = G1.Get_Y(X);
             
             // Perpendicular slopes multiply to -1. A horizontal input yields slope 0 here as well.
             if (G1.m != 0)
@@ -64,10 +58,9 @@ namespace PerspectiveImageCorrection
                 _m = 0;
             }
 
-            _b = y - _m * x;
+            _b = y - _m * X;
 
-            Gerade G = new Gerade(_m, _b);
-            return G;
+            return new Gerade(_m, _b);
         }
 
         public PointF Schnittpunkt_von_Geraden(Gerade G1, Gerade G2)
@@ -96,24 +89,17 @@ namespace PerspectiveImageCorrection
             // the two crossing points is the distance.
             var G3 = Senkrechte_auf_Gerade_in_PunktX(G1, 1);
 
-            PointF P1_sch = new PointF();
-            PointF P2_sch = new PointF();
-
-            P1_sch = Schnittpunkt_von_Geraden(G1, G3);
-            P2_sch = Schnittpunkt_von_Geraden(G2, G3);
+            PointF P1_sch = Schnittpunkt_von_Geraden(G1, G3);
+            PointF P2_sch = Schnittpunkt_von_Geraden(G2, G3);
 
             var dx = P1_sch.X - P2_sch.X;
             var dy = P1_sch.Y - P2_sch.Y;
 
-            double dist = Math.Sqrt(dx*dx + dy*dy);
-
-            return dist;
+            return Math.Sqrt(dx*dx + dy*dy);
         }
 
         public Gerade Parallele_Gerade_Im_Abstand(Gerade G, double dist)
         {
-            var n = Senkrechte_auf_Gerade_in_PunktX(G, 0);
-
             // The point at x = 0 is moved by dist at angle atan(1/m). For example, m = 1 gives
             // beta = pi/4, so the move is about 0.707*dist along each axis.
             double beta = Math.Atan(1 / G.m);
@@ -129,9 +115,7 @@ namespace PerspectiveImageCorrection
             P2.X = P1.X - (float)dx;
             P2.Y = P1.Y + (float)dy;
 
-            Gerade G2 = Parallele_Gerade_Durch_Punkt(G, P2);
-
-            return G2;
+            return Parallele_Gerade_Durch_Punkt(G, P2);
         }
     }
 }

@@ -16,8 +16,7 @@ namespace PerspectiveImageCorrection
         
         public double Get_Y(double x)
         {
-            double value = m * x + b;
-            return value;
+            return m * x + b;
         }
         
         public double Get_X(double y)
